@@ -197,7 +197,7 @@ namespace FLVConverter
                     ffmpeg = null;
 
                     string SourceFile =SelectedFiles[i];
-                    string TempFlvFile = _TempDirectory + "\\" + RandomFileNames[i] + ".flv";
+                    string TempFlvFile = Path.Combine(_TempDirectory, RandomFileNames[i] + ".flv");
 
                     // The source file is copied to a random temp name before conversion, so the
                     // encoder only ever works on the temp copy. Both the copy and the output in
@@ -210,7 +210,7 @@ namespace FLVConverter
                     // Input and output both live in the temp folder under the random name, so the
                     // encoder never sees the original file name. The format flags in _Command sit
                     // between the input path and the output path, so they apply to the output.
-                    _Argument = "-i \"" + _TempDirectory + "\\" + RandomFileNames[i] + ".flv\"" + _Command + "\"" + _TempDirectory + "\\" + RandomFileNames[i] + _ConversionFormat + "\"";
+                    _Argument = "-i \"" + Path.Combine(_TempDirectory, RandomFileNames[i] + ".flv") + "\"" + _Command + "\"" + Path.Combine(_TempDirectory, RandomFileNames[i] + _ConversionFormat) + "\"";
                     string RandFileNam = RandomFileNames[i];
 
                     ConvertingFileNumber((i+1).ToString());
@@ -263,7 +263,7 @@ namespace FLVConverter
                         _ConversionData += OneLine;
                         OutputLine(_ConversionData);
                         OneLine = myStreamReader.ReadLine();
-                    } while (!(ffmpeg.HasExited && (String.Compare(OneLine, "") == 0 || OneLine == null)));
+                    } while (OneLine != null);
 
                     ffmpeg.Close();
                     myStreamReader.Close();
@@ -274,7 +274,7 @@ namespace FLVConverter
                         // key, so converting the same file twice does not overwrite the earlier
                         // result. For example, clip.flv with key ab12cd34 becomes
                         // clip_ab12cd34.avi.
-                        File.Copy(_TempDirectory + "\\" + RandFileNam + _ConversionFormat, _OutputDirectory + "\\" + _FileName + "_" + RandFileNam + _ConversionFormat, true);
+                        File.Copy(Path.Combine(_TempDirectory, RandFileNam + _ConversionFormat), Path.Combine(_OutputDirectory, _FileName + "_" + RandFileNam + _ConversionFormat), true);
                     }
                     catch (Exception ex)
                     {
@@ -285,7 +285,7 @@ namespace FLVConverter
                     // only shows a message. The rest of the cleanup and the next file still run.
                     try
                     {
-                       File.Delete(_TempDirectory + "\\" + RandFileNam + ".flv");
+                       File.Delete(Path.Combine(_TempDirectory, RandFileNam + ".flv"));
                     }
                     catch (Exception ex)
                     {
@@ -294,7 +294,7 @@ namespace FLVConverter
 
                     try
                     {
-                        File.Delete(_TempDirectory + "\\" + RandFileNam + _ConversionFormat);
+                        File.Delete(Path.Combine(_TempDirectory, RandFileNam + _ConversionFormat));
                     }
                     catch (Exception ex)
                     {

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -44,7 +47,7 @@ namespace FLVConverter.Tests
         // Answers the next dialog that opens: act gets its form and returns false until it is done.
         public static void WhenDialogOpens(Func<Form, bool> act)
         {
-            Timer timer = new Timer { Interval = 200 };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is frmMain));
@@ -122,13 +125,39 @@ namespace FLVConverter.Tests
             return (string)node.GetType().GetProperty("RealPath", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(node);
         }
 
-        public string MakeFlv(string name, int seconds = 2)
+        // Presses Convert and pumps the form's messages until the worker has ended, answering each
+        // message box it shows and keeping its text in Messages.
+        public void ConvertAndWait()
+        {
+            Click("btnConvert_Click");
+            Stopwatch watch = Stopwatch.StartNew();
+            while (Get<BackgroundWorker>("bw").IsBusy && watch.Elapsed.TotalMinutes < 3)
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Invoke(new MethodInvoker(box.Close));
+                }
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public readonly List<string> Messages = new List<string>();
+
+        public static string Run(string program, string arguments)
+        {
+            Process p = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Trim();
+        }
+
+        public string MakeFlv(string name, int seconds = 2, string size = "160x120")
         {
             string path = Path.Combine(Folder, name);
-            Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=duration=" + seconds
-                + ":size=160x120:rate=25 -f lavfi -i sine=duration=" + seconds + " -c:v flv -c:a mp3 -shortest \"" + path + "\"")
-                { UseShellExecute = false });
-            p.WaitForExit();
+            Run("ffmpeg", "-v error -f lavfi -i testsrc=duration=" + seconds + ":size=" + size + ":rate=25 -f lavfi -i sine=duration="
+                + seconds + " -c:v flv -c:a mp3 -shortest \"" + path + "\"");
             return path;
         }
     }
