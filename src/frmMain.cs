@@ -499,7 +499,7 @@ namespace FLVConverter
         /// </summary>
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            lblProgress.Text = "Completed";
+            lblProgress.Text = cancellation ? "Canceled" : "Completed";
             btnCancel.Visible = false;
             btnConvert.Enabled = true;
             btnBrowse.Enabled = true;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -77,6 +78,28 @@ namespace FLVConverter.Tests
                 Assert.Single(app.Messages);
                 Assert.StartsWith("Error occured while copying a file.", app.Messages[0]);
                 Assert.Single(Directory.GetFiles(app.Folder, "clip_*.avi"));
+            }
+        }
+
+        [Fact]
+        public void CancelStopsTheRunAndSaysCanceled()
+        {
+            using (FormDriver app = new FormDriver())
+            {
+                app.MakeFlv("long.flv", 30, "640x480");
+                app.SelectFiles("long.flv");
+                app.Get<RadioButton>("rbMP4").Checked = true;
+                app.Click("btnConvert_Click");
+                app.PumpUntil(() => app.Get<Label>("lblProgress").Text.StartsWith("Progress"));
+
+                app.Click("btnCancel_Click");
+                app.PumpUntil(() => !app.Get<BackgroundWorker>("bw").IsBusy);
+
+                Assert.Equal("Canceled", app.Get<Label>("lblProgress").Text);
+                Assert.True(app.Get<Button>("btnConvert").Enabled);
+                Assert.True(app.Get<Button>("btnBrowse").Enabled);
+                Assert.Equal(new[] { "long.flv" }, Directory.GetFiles(app.Folder).Select(Path.GetFileName));
+                Assert.Empty(app.Messages);
             }
         }
     }

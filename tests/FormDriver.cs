@@ -125,13 +125,19 @@ namespace FLVConverter.Tests
             return (string)node.GetType().GetProperty("RealPath", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(node);
         }
 
-        // Presses Convert and pumps the form's messages until the worker has ended, answering each
-        // message box it shows and keeping its text in Messages.
+        // Presses Convert and waits until the worker has ended.
         public void ConvertAndWait()
         {
             Click("btnConvert_Click");
+            PumpUntil(() => !Get<BackgroundWorker>("bw").IsBusy);
+        }
+
+        // Pumps the form's messages until done() holds, answering each message box the worker shows
+        // and keeping its text in Messages.
+        public void PumpUntil(Func<bool> done)
+        {
             Stopwatch watch = Stopwatch.StartNew();
-            while (Get<BackgroundWorker>("bw").IsBusy && watch.Elapsed.TotalMinutes < 3)
+            while (!done() && watch.Elapsed.TotalMinutes < 3)
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                 {
