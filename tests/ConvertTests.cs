@@ -40,6 +40,18 @@ namespace FLVConverter.Tests
         }
 
         [Fact]
+        public void FfmpegLinesAreReadAsTheProgressNeedsThem()
+        {
+            ffmpegMethods.MethodsClass methods = new ffmpegMethods.MethodsClass();
+            string progress = "frame=  101 fps=0.0 q=-1.0 Lsize=      58kB time=01:00:04.08 bitrate= 116.8kbits/s speed=20.9x";
+
+            Assert.Equal("00:01:35.50", methods.ExtractDuration("  Duration: 00:01:35.50, start: 0.000000, bitrate: 438 kb/s"));
+            Assert.Equal(95.5, methods.TotalStringToSeconds("00:01:35.50"));
+            Assert.Equal(3604.08.ToString(), methods.ExtractTime(progress));
+            Assert.Equal("58kB", methods.ExtractSize(progress));
+        }
+
+        [Fact]
         public void ProgressLabelsShowValuesFromFfmpegsLines()
         {
             using (FormDriver app = new FormDriver())

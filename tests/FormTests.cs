@@ -15,7 +15,7 @@ namespace FLVConverter.Tests
                 Assert.True(app.Form.Visible);
                 Assert.Equal("Free FLV Converter", app.Form.Text);
                 Assert.Equal(new Size(432, 87), app.Get<PictureBox>("picHeader").Image.Size);
-                Assert.NotNull(app.Form.Icon);
+                Assert.Equal(new Size(32, 32), app.Form.Icon.Size);
             }
         }
 

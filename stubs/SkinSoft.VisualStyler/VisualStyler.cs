@@ -8,8 +8,6 @@ namespace SkinSoft.VisualStyler
 {
     public enum ShadowStyle
     {
-        None,
-        Default
     }
 
     public class VisualStyler : Component, ISupportInitialize
