@@ -56,7 +56,7 @@ namespace FLVConverter.Tests
         {
             using (FormDriver app = new FormDriver())
             {
-                app.MakeFlv("long.flv", 30, "640x480");
+                app.MakeFlv("long.flv", 30, "1280x720");
                 app.SelectFiles("long.flv");
                 List<string> shown = new List<string>();
                 foreach (string label in new[] { "lblTotalTime", "lblConvertedTime", "lblSize", "lblProgress", "lblFileName", "lblConverting" })
