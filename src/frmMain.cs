@@ -339,8 +339,8 @@ namespace FLVConverter
             {
                 // The percentage is computed before it is assigned, so a value above 100 never
                 // reaches the progress bar, whose default Maximum is 100. For example, with 95
-                // seconds done of 190, this gives 50.
-                if(Convert.ToInt32((text / b) * 100) <= 100)
+                // seconds done of 190, this gives 50. While the total time is unknown (0), the bar stays.
+                if(b > 0 && Convert.ToInt32((text / b) * 100) <= 100)
                 {
                     pb.Value = Convert.ToInt32((text / b) * 100);
                     lblProgress.Text = "Progress "+Convert.ToInt32((text / b) * 100).ToString()+"%";

@@ -82,13 +82,17 @@ namespace FLVConverter.Tests
             using (FormDriver app = new FormDriver())
             {
                 File.WriteAllText(Path.Combine(app.Folder, "broken.flv"), "not a video");
+                // Cut short and without metadata, so ffmpeg says "Duration: N/A".
+                using (FileStream cut = File.OpenWrite(app.MakeFlv("cut.flv", flags: "-flvflags no_metadata ")))
+                    cut.SetLength(cut.Length - 50);
                 app.MakeFlv("clip.flv");
-                app.SelectFiles("broken.flv", "clip.flv");
+                app.SelectFiles("broken.flv", "cut.flv", "clip.flv");
 
                 app.ConvertAndWait();
 
                 Assert.Single(app.Messages);
                 Assert.StartsWith("Error occured while copying a file.", app.Messages[0]);
+                Assert.Single(Directory.GetFiles(app.Folder, "cut_*.avi"));
                 Assert.Single(Directory.GetFiles(app.Folder, "clip_*.avi"));
             }
         }

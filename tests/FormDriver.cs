@@ -159,11 +159,11 @@ namespace FLVConverter.Tests
             return output.Trim();
         }
 
-        public string MakeFlv(string name, int seconds = 2, string size = "160x120")
+        public string MakeFlv(string name, int seconds = 2, string size = "160x120", string flags = "")
         {
             string path = Path.Combine(Folder, name);
             Run("ffmpeg", "-v error -f lavfi -i testsrc=duration=" + seconds + ":size=" + size + ":rate=25 -f lavfi -i sine=duration="
-                + seconds + " -c:v flv -c:a mp3 -shortest \"" + path + "\"");
+                + seconds + " -c:v flv -c:a mp3 -shortest " + flags + "\"" + path + "\"");
             return path;
         }
     }

@@ -17,10 +17,12 @@ namespace ffmpegMethods
             return value.Substring(0, value.IndexOf(',')).Trim();
         }
 
-        // "00:01:35.50" gives 95.5 seconds.
+        // "00:01:35.50" gives 95.5 seconds; "N/A", which ffmpeg writes for a time it does not know, gives 0.
         public double TotalStringToSeconds(string text)
         {
             string[] parts = text.Split(':');
+            if (parts.Length < 3)
+                return 0;
             return int.Parse(parts[0]) * 3600 + int.Parse(parts[1]) * 60
                 + double.Parse(parts[2], CultureInfo.InvariantCulture);
         }
