@@ -188,7 +188,7 @@ namespace FLVConverter
         {
             try
             {
-                for(int i=0;i<SelectedFiles.Count;i++)
+                for(int i=0;i<SelectedFiles.Count && !cancellation;i++)
                 {
                     _ConversionData = "";
                     myStreamReader = null;
@@ -227,6 +227,9 @@ namespace FLVConverter
                     ffmpeg.StartInfo.Arguments = _Argument;
 
                     ffmpeg.Start();
+                    // A Cancel that came before the start found no ffmpeg to kill.
+                    if (cancellation)
+                        ffmpeg.Kill();
 
                     #region variable declarations
                     myStreamReader = ffmpeg.StandardError;
@@ -273,8 +276,9 @@ namespace FLVConverter
                         // The output name keeps the lower-cased source name and appends the random
                         // key, so converting the same file twice does not overwrite the earlier
                         // result. For example, clip.flv with key ab12cd34 becomes
-                        // clip_ab12cd34.avi.
-                        File.Copy(Path.Combine(_TempDirectory, RandFileNam + _ConversionFormat), Path.Combine(_OutputDirectory, _FileName + "_" + RandFileNam + _ConversionFormat), true);
+                        // clip_ab12cd34.avi. A cancelled run leaves only a partial output, which is not copied.
+                        if (!cancellation)
+                            File.Copy(Path.Combine(_TempDirectory, RandFileNam + _ConversionFormat), Path.Combine(_OutputDirectory, _FileName + "_" + RandFileNam + _ConversionFormat), true);
                     }
                     catch (Exception ex)
                     {
@@ -529,19 +533,17 @@ namespace FLVConverter
         {
             try
             {
-                // The flag is set first so that the worker's catch block sees it when the closed
-                // reader makes its loop throw. CancelAsync only sets a request flag, and the
-                // worker never checks it.
+                // The flag is set first so that the worker, whose read loop ends when ffmpeg is
+                // killed, copies no partial output and starts no further file. CancelAsync only
+                // sets a request flag, and the worker never checks it. Before or between two files
+                // there is no running ffmpeg to kill.
                 cancellation = true;
-                ffmpeg.Close();
-                myStreamReader.Close();
+                try { ffmpeg?.Kill(); } catch (InvalidOperationException) { }
                 bw.CancelAsync();
                 bw.Dispose();
                 pb.Value = 0;
                 lblProgress.Text = "Canceled";
                 btnCancel.Visible = false;
-                btnConvert.Enabled = true;
-                btnBrowse.Enabled = true;
 
                 lblFileName.Text = "File:...";
                 lblConverting.Text = "Converting 0 / 0 file(s)";

@@ -103,18 +103,27 @@ namespace FLVConverter.Tests
             using (FormDriver app = new FormDriver())
             {
                 app.MakeFlv("long.flv", 30, "640x480");
-                app.SelectFiles("long.flv");
+                app.MakeFlv("short.flv");
+                app.SelectFiles("long.flv", "short.flv");
+                string key = app.Get<List<string>>("RandomFileNames")[0];
+                Label converting = app.Get<Label>("lblConverting");
+                List<string> shown = new List<string>();
+                converting.TextChanged += (s, e) => shown.Add(converting.Text);
                 app.Get<RadioButton>("rbMP4").Checked = true;
                 app.Click("btnConvert_Click");
                 app.PumpUntil(() => app.Get<Label>("lblProgress").Text.StartsWith("Progress"));
 
                 app.Click("btnCancel_Click");
-                app.PumpUntil(() => !app.Get<BackgroundWorker>("bw").IsBusy);
 
+                Assert.False(app.Get<Button>("btnConvert").Enabled);
+                Assert.Equal("", FormDriver.Run("pgrep", "-f " + key));
+                app.PumpUntil(() => !app.Get<BackgroundWorker>("bw").IsBusy);
+                Assert.Empty(Directory.GetFiles(Path.GetTempPath(), key + ".*"));
+                Assert.DoesNotContain("Converting 2 / 2 file(s)", shown);
                 Assert.Equal("Canceled", app.Get<Label>("lblProgress").Text);
                 Assert.True(app.Get<Button>("btnConvert").Enabled);
                 Assert.True(app.Get<Button>("btnBrowse").Enabled);
-                Assert.Equal(new[] { "long.flv" }, Directory.GetFiles(app.Folder).Select(Path.GetFileName));
+                Assert.Equal(new[] { "long.flv", "short.flv" }, Directory.GetFiles(app.Folder).Select(Path.GetFileName).OrderBy(n => n));
                 Assert.Empty(app.Messages);
             }
         }
