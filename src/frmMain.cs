@@ -246,21 +246,21 @@ namespace FLVConverter
                         if (OneLine.Contains("Duration: "))
                         {
                             TotalDuration = obj.ExtractDuration(OneLine);
-                            duration = Convert.ToDouble(obj.TotalStringToSeconds(Convert.ToString(TotalDuration)));
+                            duration = obj.TotalStringToSeconds(TotalDuration);
                             TotalTile(Convert.ToString(duration));
                         }
 
                         if (OneLine.Contains("time="))
                         {
                             CurrentTime = obj.ExtractTime(OneLine);
-                            ProgressChange(Convert.ToDouble(CurrentTime), Convert.ToDouble(duration));
-                            Timer(CurrentTime.ToString());
+                            ProgressChange(Convert.ToDouble(CurrentTime), duration);
+                            Timer(CurrentTime);
                         }
 
                         if (OneLine.Contains("size="))
                         {
                             CurrentSize = obj.ExtractSize(OneLine);
-                            Sizer(CurrentSize.ToString());
+                            Sizer(CurrentSize);
                         }
 
                         _ConversionData += OneLine;
@@ -475,8 +475,7 @@ namespace FLVConverter
         private string Generate()
         {
             Random random = new Random();
-            string rand1 = random.Next(999, 999999999).ToString();
-            return rand1;
+            return random.Next(999, 999999999).ToString();
         }
 
 
