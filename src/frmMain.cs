@@ -16,7 +16,7 @@ namespace FLVConverter
         List<string> SelectedFiles = new List<string>();
         List<string> RandomFileNames = new List<string>();
 
-        string _SeletedFiles = "";
+        string _SelectedFilesText = "";
         string _OutputDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
         string _TempDirectory = Path.GetTempPath();
         string _Argument = "";
@@ -72,7 +72,7 @@ namespace FLVConverter
 
             SelectedFiles.Clear();
             RandomFileNames.Clear();
-            _SeletedFiles = "";
+            _SelectedFilesText = "";
 
             Stream myStream;
             OpenFileDialog ofd = new OpenFileDialog();
@@ -106,7 +106,7 @@ namespace FLVConverter
                             // each list refers to the same source file. The conversion loop
                             // depends on that pairing.
                             RandomFileNames.Add(kgobj.Generate(8));
-                            _SeletedFiles = _SeletedFiles + s + "; ";
+                            _SelectedFilesText = _SelectedFilesText + s + "; ";
                         }
                     }
                 }
@@ -117,7 +117,7 @@ namespace FLVConverter
                     _OutputDirectory = Path.GetDirectoryName(SelectedFiles[0]);
             }
 
-            txtSelectedFiles.Text = _SeletedFiles;
+            txtSelectedFiles.Text = _SelectedFilesText;
             _TotalFiles = SelectedFiles.Count.ToString();
             // Convert is enabled even when the dialog was cancelled. In that case SelectedFiles is
             // empty, so the conversion loop does nothing.
@@ -211,7 +211,7 @@ namespace FLVConverter
                     // encoder never sees the original file name. The format flags in _Command sit
                     // between the input path and the output path, so they apply to the output.
                     _Argument = "-i \"" + Path.Combine(_TempDirectory, RandomFileNames[i] + ".flv") + "\"" + _Command + "\"" + Path.Combine(_TempDirectory, RandomFileNames[i] + _ConversionFormat) + "\"";
-                    string RandFileNam = RandomFileNames[i];
+                    string RandomFileName = RandomFileNames[i];
 
                     ConvertingFileNumber((i+1).ToString());
                     CurrentFile(_FileName);
@@ -247,7 +247,7 @@ namespace FLVConverter
                         {
                             TotalDuration = obj.ExtractDuration(OneLine);
                             duration = obj.TotalStringToSeconds(TotalDuration);
-                            TotalTile(Convert.ToString(duration));
+                            TotalTime(Convert.ToString(duration));
                         }
 
                         if (OneLine.Contains("time="))
@@ -278,7 +278,7 @@ namespace FLVConverter
                         // result. For example, clip.flv with key ab12cd34 becomes
                         // clip_ab12cd34.avi. A cancelled run leaves only a partial output, which is not copied.
                         if (!cancellation)
-                            File.Copy(Path.Combine(_TempDirectory, RandFileNam + _ConversionFormat), Path.Combine(_OutputDirectory, _FileName + "_" + RandFileNam + _ConversionFormat), true);
+                            File.Copy(Path.Combine(_TempDirectory, RandomFileName + _ConversionFormat), Path.Combine(_OutputDirectory, _FileName + "_" + RandomFileName + _ConversionFormat), true);
                     }
                     catch (Exception ex)
                     {
@@ -289,7 +289,7 @@ namespace FLVConverter
                     // only shows a message. The rest of the cleanup and the next file still run.
                     try
                     {
-                       File.Delete(Path.Combine(_TempDirectory, RandFileNam + ".flv"));
+                       File.Delete(Path.Combine(_TempDirectory, RandomFileName + ".flv"));
                     }
                     catch (Exception ex)
                     {
@@ -298,7 +298,7 @@ namespace FLVConverter
 
                     try
                     {
-                        File.Delete(Path.Combine(_TempDirectory, RandFileNam + _ConversionFormat));
+                        File.Delete(Path.Combine(_TempDirectory, RandomFileName + _ConversionFormat));
                     }
                     catch (Exception ex)
                     {
@@ -438,11 +438,11 @@ namespace FLVConverter
             }
         }
 
-        private void TotalTile(string text)
+        private void TotalTime(string text)
         {
             if (lblTotalTime.InvokeRequired)
             {
-                SetTextCallback1 d = new SetTextCallback1(TotalTile);
+                SetTextCallback1 d = new SetTextCallback1(TotalTime);
                 this.Invoke(d, new object[] { text });
             }
             else
@@ -489,7 +489,7 @@ namespace FLVConverter
 
         #endregion
 
-        #region BacgroundWorker
+        #region BackgroundWorker
 
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
