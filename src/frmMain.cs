@@ -27,8 +27,8 @@ namespace FLVConverter
         string _TotalFiles = "";
         string _FileName;
 
-        ffmpegMethods.MethodsClass obj = new ffmpegMethods.MethodsClass();
-        KeyGeneratorClass kgobj = new KeyGeneratorClass();
+        ffmpegMethods.MethodsClass outputParser = new ffmpegMethods.MethodsClass();
+        KeyGeneratorClass keyGenerator = new KeyGeneratorClass();
 
         #endregion
 
@@ -105,7 +105,7 @@ namespace FLVConverter
                             // RandomFileNames is filled alongside SelectedFiles, so index i in
                             // each list refers to the same source file. The conversion loop
                             // depends on that pairing.
-                            RandomFileNames.Add(kgobj.Generate(8));
+                            RandomFileNames.Add(keyGenerator.Generate(8));
                             _SelectedFilesText = _SelectedFilesText + s + "; ";
                         }
                     }
@@ -245,21 +245,21 @@ namespace FLVConverter
                         // Until then duration is 0, and ProgressChange divides by it.
                         if (OneLine.Contains("Duration: "))
                         {
-                            TotalDuration = obj.ExtractDuration(OneLine);
-                            duration = obj.TotalStringToSeconds(TotalDuration);
+                            TotalDuration = outputParser.ExtractDuration(OneLine);
+                            duration = outputParser.TotalStringToSeconds(TotalDuration);
                             TotalTime(Convert.ToString(duration));
                         }
 
                         if (OneLine.Contains("time="))
                         {
-                            CurrentTime = obj.ExtractTime(OneLine);
+                            CurrentTime = outputParser.ExtractTime(OneLine);
                             ProgressChange(Convert.ToDouble(CurrentTime), duration);
                             Timer(CurrentTime);
                         }
 
                         if (OneLine.Contains("size="))
                         {
-                            CurrentSize = obj.ExtractSize(OneLine);
+                            CurrentSize = outputParser.ExtractSize(OneLine);
                             Sizer(CurrentSize);
                         }
 
