@@ -319,7 +319,7 @@ namespace FLVConverter
         {
             if(pb.InvokeRequired)
             {
-                SetTextCallback2 d = new SetTextCallback2(ProgressReset);
+                UpdateCallback d = new UpdateCallback(ProgressReset);
                 this.Invoke(d,null);
             }
             else
@@ -330,24 +330,24 @@ namespace FLVConverter
 
         #region Other routines
 
-        private void ProgressChange(double text, double b)
+        private void ProgressChange(double convertedTime, double totalTime)
         {
             // Both controls live on the same form thread, so InvokeRequired is the same for each.
             // Invoke re-enters this method on the UI thread with the same two doubles.
             if(pb.InvokeRequired && lblProgress.InvokeRequired)
             {
-                SetTextCallback3 d = new SetTextCallback3(ProgressChange);
-                this.Invoke(d, new object[] { text, b }); 
+                SetProgressCallback d = new SetProgressCallback(ProgressChange);
+                this.Invoke(d, new object[] { convertedTime, totalTime }); 
             }
             else
             {
                 // The percentage is computed before it is assigned, so a value above 100 never
                 // reaches the progress bar, whose default Maximum is 100. For example, with 95
                 // seconds done of 190, this gives 50. While the total time is unknown (0), the bar stays.
-                if(b > 0 && Convert.ToInt32((text / b) * 100) <= 100)
+                if(totalTime > 0 && Convert.ToInt32((convertedTime / totalTime) * 100) <= 100)
                 {
-                    pb.Value = Convert.ToInt32((text / b) * 100);
-                    lblProgress.Text = "Progress "+Convert.ToInt32((text / b) * 100).ToString()+"%";
+                    pb.Value = Convert.ToInt32((convertedTime / totalTime) * 100);
+                    lblProgress.Text = "Progress "+Convert.ToInt32((convertedTime / totalTime) * 100).ToString()+"%";
                 }
             }
         }
@@ -356,7 +356,7 @@ namespace FLVConverter
         {
             if (lblProgress.InvokeRequired || btnConvert.InvokeRequired || btnBrowse.InvokeRequired)
             {
-                SetTextCallback2 d = new SetTextCallback2(StatusCompleted);
+                UpdateCallback d = new UpdateCallback(StatusCompleted);
                 this.Invoke(d, null);
             }
             else
@@ -372,7 +372,7 @@ namespace FLVConverter
         {
             if (lblProgress.InvokeRequired)
             {
-                SetTextCallback2 d = new SetTextCallback2(StatusStarted);
+                UpdateCallback d = new UpdateCallback(StatusStarted);
                 this.Invoke(d, null);
             }
             else
@@ -385,7 +385,7 @@ namespace FLVConverter
         {
             if (lblSize.InvokeRequired)
             {
-                SetTextCallback1 d = new SetTextCallback1(Sizer);
+                SetTextCallback d = new SetTextCallback(Sizer);
                 this.Invoke(d, new object[] { text });
             }
             else
@@ -403,7 +403,7 @@ namespace FLVConverter
         {
             if (lblFileName.InvokeRequired)
             {
-                SetTextCallback1 d = new SetTextCallback1(CurrentFile);
+                SetTextCallback d = new SetTextCallback(CurrentFile);
                 this.Invoke(d, new object[] { text });
             }
             else
@@ -425,7 +425,7 @@ namespace FLVConverter
         {
             if (lblConvertedTime.InvokeRequired)
             {
-                SetTextCallback1 d = new SetTextCallback1(Timer);
+                SetTextCallback d = new SetTextCallback(Timer);
                 this.Invoke(d, new object[] { text });
             }
             else
@@ -442,7 +442,7 @@ namespace FLVConverter
         {
             if (lblTotalTime.InvokeRequired)
             {
-                SetTextCallback1 d = new SetTextCallback1(TotalTime);
+                SetTextCallback d = new SetTextCallback(TotalTime);
                 this.Invoke(d, new object[] { text });
             }
             else
@@ -457,7 +457,7 @@ namespace FLVConverter
         {
             if (lblConverting.InvokeRequired)
             {
-                SetTextCallback1 d = new SetTextCallback1(ConvertingFileNumber);
+                SetTextCallback d = new SetTextCallback(ConvertingFileNumber);
                 this.Invoke(d, new object[] { text });
             }
             else
@@ -483,9 +483,9 @@ namespace FLVConverter
 
         #region Delegates
 
-        public delegate void SetTextCallback1(string text);
-        public delegate void SetTextCallback2();
-        public delegate void SetTextCallback3(double a, double b);
+        public delegate void SetTextCallback(string text);
+        public delegate void UpdateCallback();
+        public delegate void SetProgressCallback(double convertedTime, double totalTime);
 
         #endregion
 
